@@ -1,5 +1,6 @@
 // Stand-in of the engine's bridges to the phone (AndroidJavaClass, AndroidJavaObject) and of its
 // network (Network, NetworkView, RPC): enough for the scripts to run on this machine.
+// An object's Call without a result prints itself: startActivity prints the intent's action and address.
 // The game's phone plugin (class PluginTest) keeps Wi-Fi (on at start) and hotspot state
 // per Player; a hotspot it makes is a file in the folder WORDGAME_HOTSPOTS names (default:
 // wordgame-hotspots in the temp dir), which the other Players' scans see until it is turned off or
@@ -25,13 +26,20 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		public readonly string className;
+		/// <summary>What the object's setters were given (an intent's action and data), or the text a
+		/// static factory parsed (a Uri's address).</summary>
+		internal string text;
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-		public T Call<T>(string method, params object[] args) => default;
+		public T Call<T>(string method, params object[] args)
+		{
+			if (method.StartsWith("set") && args.Length == 1) text += (text == null ? "" : ", ") + method.Substring(3) + ": " + args[0];
+			return this is T self ? self : default;
+		}
 		public void Call(string method, params object[] args) => Debug.Log(className + "." + method + "(" + string.Join(", ", args) + ")");
 		/// <summary>A named object for an object field (the activity), the field's name for a string one.</summary>
 		public T GetStatic<T>(string field) => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + field)
 			: typeof(T) == typeof(string) ? (T)(object)field : default;
-		public override string ToString() => className;
+		public override string ToString() => className + (text == null ? "" : " { " + text + " }");
 	}
 
 	public static class AndroidJNI
@@ -42,7 +50,8 @@ namespace UnityEngine
 	public class AndroidJavaClass : AndroidJavaObject
 	{
 		public AndroidJavaClass(string className) : base(className) { }
-		public T CallStatic<T>(string method, params object[] args) => Phone.Is(className) ? (T)Phone.Call(method, args) : default;
+		public T CallStatic<T>(string method, params object[] args) => Phone.Is(className) ? (T)Phone.Call(method, args)
+			: typeof(T) == typeof(AndroidJavaObject) && args.Length == 1 ? (T)(object)new AndroidJavaObject(className) { text = args[0].ToString() } : default;
 		public void CallStatic(string method, params object[] args) { if (Phone.Is(className)) Phone.Call(method, args); }
 	}
 

@@ -91,7 +91,7 @@ public class MenuTests
     {
         Open("MainMenu");
         Engine.Run(1f);
-        Assert.Contains("currentActivity.startActivity(android.content.Intent)", Play.Logged(() => Press("StarBTN")));
+        Assert.Contains("currentActivity.startActivity(android.content.Intent { Action: ACTION_EDIT, Data: android.net.Uri { https://cafebazaar.ir/app/", Play.Logged(() => Press("StarBTN")));
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The scenes opened by name: SampleFa, SceneFadeInOut, Test.
+// The scenes opened by name: SampleFa, SceneFadeInOut, AutoListMaker, OnlineManager, Test.
 public class OtherSceneTests
 {
 	static void Open(string scene)
@@ -24,9 +24,13 @@ public class OtherSceneTests
 	}
 
 	[Fact]
-	public void SceneFadeInOutLeavesForPuzzleOnSecondEscape()
+	public void SceneFadeInOutFadesInThenLeavesForPuzzleOnSecondEscape()
 	{
 		Open("SceneFadeInOut");
+		var fade = GameObject.Find("FadeScreen");
+		Engine.Run(1f);
+		Assert.False(fade.activeSelf);
+		Assert.True(fade.transform.localScale.x > 12);
 		Play.Escape();
 		Assert.NotNull(GameObject.Find("ExitPanel"));
 		Play.Escape();
@@ -47,6 +51,26 @@ public class OtherSceneTests
 		var sets = maker.SavedList.Skip(21).TakeWhile(w => w != null).ToList();
 		Assert.NotEmpty(sets);
 		Assert.All(sets, set => Assert.Equal(9, set.Replace("///", "").Length));
+		Player.Click("Unused");
+		var unused = maker.UnusedSTR.TakeWhile(w => w != null).ToList();
+		Assert.Equal(MonsterContainer.Load("DataBase/CandidList").Monsters.Count(m => !string.IsNullOrEmpty(m.Word1)),
+			unused.Count + sets.Sum(set => set.Split("///").Length));
+		Assert.DoesNotContain(unused, w => sets.Any(set => set.Split("///").Contains(w)));
+		Assert.Equal(maker.SavedList.Where(w => w != null), Written("WriteOnText"));
+	}
+
+	/// <summary>The lines the button writes to the code's result file, which on this machine is a file
+	/// of that whole name in the working folder.</summary>
+	static string[] Written(string button)
+	{
+		string before = Directory.GetCurrentDirectory(), folder = Directory.CreateTempSubdirectory().FullName;
+		Directory.SetCurrentDirectory(folder);
+		try
+		{
+			Player.Click(button);
+			return File.ReadAllLines(Directory.GetFiles(folder, "*Result.txt").Single());
+		}
+		finally { Directory.SetCurrentDirectory(before); Directory.Delete(folder, true); }
 	}
 
 	[Fact]
@@ -62,6 +86,8 @@ public class OtherSceneTests
 		Engine.Run(5f);
 		Assert.All(maker.CandidWords.TakeWhile(w => w != null), w => Assert.Equal(3, w.Length));
 		Assert.True(maker.prefindex > 0);
+		var candid = maker.CandidWords.TakeWhile(w => w != null).ToList();
+		Assert.Equal(candid, Written("WriteFinalPrefix").Take(candid.Count));
 	}
 
 	[Fact]
