@@ -26,11 +26,9 @@ namespace UnityEngine
 		public static int SceneIndex { get; private set; } = -1;
 		public static string SceneName => SceneIndex < 0 ? "" : scenes[SceneIndex].name;
 		public static bool QuitRequested { get; internal set; }
-		public static IEnumerable<string> SceneNames => scenes.Select(s => s.name);
 
-		internal static List<GameObject> Live => all.Where(g => !g.destroyed).ToList();
 		/// <summary>Every object of the scene, active or not, oldest first.</summary>
-		public static List<GameObject> Objects => Live;
+		public static List<GameObject> Objects => all.Where(g => !g.destroyed).ToList();
 
 		// ---- registration (the Player's part) ----
 		public static void AddScene(string name, Action build) => scenes.Add((name, build));
@@ -48,7 +46,6 @@ namespace UnityEngine
 		internal static GameObject Prefab(string path) => prefabs.TryGetValue(path, out var p) ? p : null;
 		internal static string PrefabPath(GameObject prefab) => prefabs.FirstOrDefault(p => p.Value == prefab).Key;
 		internal static int SceneIndexOf(string name) => scenes.FindIndex(s => s.name == name);
-		internal static int SceneCount => scenes.Count;
 
 		internal static void Register(GameObject go)
 		{
@@ -195,7 +192,7 @@ namespace UnityEngine
 		}
 
 		// ---- frames ----
-		static IEnumerable<MonoBehaviour> Running() => Live.Where(g => g.activeInHierarchy)
+		static IEnumerable<MonoBehaviour> Running() => Objects.Where(g => g.activeInHierarchy)
 			.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled && !b.destroyed && b.awoken).ToList();
 
 		/// <summary>Runs one frame: Start, Update, coroutines, physics, OnGUI, then destruction and scene loads.</summary>
@@ -211,7 +208,7 @@ namespace UnityEngine
 				Call(b, "Start");
 			}
 			foreach (var b in Running().Where(b => b.started && !b.destroyed)) Call(b, "Update");
-			foreach (var b in Live.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+			foreach (var b in Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 			{
 				foreach (var co in b.coroutines.ToList()) Advance(co);
 				b.coroutines.RemoveAll(c => c.done);
@@ -263,13 +260,14 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
-			if (SceneIndexOf(name) >= 0) LoadScene(SceneIndexOf(name));
-			else RequestLoad(-1, name);
+			int index = SceneIndexOf(name);
+			if (index >= 0) LoadScene(index);
+			else RequestLoad(index, name);
 		}
 
 		public static void LoadScene(int index)
 		{
-			foreach (var go in Live.Where(g => g.transform.parent == null && !g.keep)) DestroyNow(go);
+			foreach (var go in Objects.Where(g => g.transform.parent == null && !g.keep)) DestroyNow(go);
 			pendingAsync = null;
 			SceneIndex = index;
 			int first = all.Count;
@@ -284,7 +282,7 @@ namespace UnityEngine
 		/// <summary>Destroys every object (DontDestroyOnLoad ones too) and clears the clock's frame state.</summary>
 		public static void Reset()
 		{
-			foreach (var go in Live.Where(g => g.transform.parent == null)) DestroyNow(go);
+			foreach (var go in Objects.Where(g => g.transform.parent == null)) DestroyNow(go);
 			doomed.Clear();
 			pendingLoad = -1;
 			pendingAsync = null;

@@ -103,16 +103,15 @@ namespace UnityEngine
 		}
 
 		public static GameObject Find(string name) =>
-			Engine.Live.FirstOrDefault(g => g.activeInHierarchy && (g.name == name || PathMatches(g.transform, name)));
+			Engine.Objects.FirstOrDefault(g => g.activeInHierarchy && (g.name == name || PathMatches(g.transform, name)));
 		static bool PathMatches(Transform t, string path)
 		{
 			if (!path.Contains('/')) return false;
 			int cut = path.LastIndexOf('/');
 			return t.name == path.Substring(cut + 1) && t.parent != null && (t.parent.name == path.Substring(0, cut) || PathMatches(t.parent, path.Substring(0, cut)));
 		}
-		public static GameObject FindGameObjectWithTag(string tag) => Engine.Live.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		public static GameObject FindGameObjectWithTag(string tag) => Engine.Objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
 
 	public class Component : Object
@@ -172,7 +171,6 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName) => coroutines.ForEach(c => c.done |= c.methodName == methodName);
 		public void StopCoroutine(System.Collections.IEnumerator routine) => coroutines.ForEach(c => c.done |= c.stack.Contains(routine));
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() => coroutines.ForEach(c => c.done = true);
 	}
 
 	public class Transform : Component
@@ -185,8 +183,6 @@ namespace UnityEngine
 
 		public Transform parent { get => parent_; set => SetParent(value); }
 		public Transform root => parent_ == null ? this : parent_.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
 
 		public Vector3 lossyScale => parent_ == null ? localScale : Vector3.Scale(parent_.lossyScale, localScale);
 		public Vector3 position

@@ -61,7 +61,7 @@ namespace UnityEngine
 	{
 		public const float Gravity = -9.81f;
 
-		static IEnumerable<Collider2D> Colliders(int mask = -1) => Engine.Live
+		static IEnumerable<Collider2D> Colliders(int mask = -1) => Engine.Objects
 			.Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
 			.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed);
 
@@ -110,7 +110,7 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
-			var bodies = Engine.Live.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>())
+			var bodies = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>())
 				.Where(b => b != null && !b.isKinematic).OrderBy(b => b.transform.position.y).ToList();
 			// Each collider's box, renewed as its body moves.
 			var boxes = Colliders().ToDictionary(c => c, c => c.Box);

@@ -288,7 +288,7 @@ namespace UnityEngine
 
 		static void Run(string[] f)
 		{
-			var view = Engine.Live.SelectMany(g => g.components.OfType<NetworkView>()).FirstOrDefault(v => v.viewID == int.Parse(f[1]) && !v.destroyed);
+			var view = Engine.Objects.SelectMany(g => g.components.OfType<NetworkView>()).FirstOrDefault(v => v.viewID == int.Parse(f[1]) && !v.destroyed);
 			if (view == null)
 			{
 				Debug.Log("Could't invoke RPC function '" + f[3] + "' because the networkView '" + f[1] + "' doesn't exist");

@@ -87,8 +87,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => Set(key, JsonSerializer.SerializeToElement(value));
 		public static void SetString(string key, string value) => Set(key, JsonSerializer.SerializeToElement(value));
 		public static void DeleteAll() { values = new Dictionary<string, JsonElement>(); Save(); }
-		/// <summary>Forgets what was read, so the next call reads the file again.</summary>
-		public static void Reload() => values = null;
 		static void Set(string key, JsonElement value) { Values[key] = value; Save(); }
 		public static void Save()
 		{

@@ -9,7 +9,7 @@ namespace UnityEngine.Events
 	{
 		readonly List<Action> calls = new List<Action>();
 		public void AddListener(Action call) => calls.Add(call);
-		public void Invoke() => calls.ToArray().ToList().ForEach(c => c());
+		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
 	}
 
 	public class UnityEvent<T>
@@ -17,11 +17,6 @@ namespace UnityEngine.Events
 		readonly List<Action<T>> calls = new List<Action<T>>();
 		public void AddListener(Action<T> call) => calls.Add(call);
 		public void Invoke(T value) { foreach (var c in calls.ToArray()) c(value); }
-	}
-
-	static class Extensions
-	{
-		public static List<T> ToList<T>(this T[] a) => new List<T>(a);
 	}
 }
 
