@@ -36,6 +36,16 @@ public static class Build
 
 	public static Image Image(string name, Transform parent, bool active = true) => Add<Image>(Obj(name, parent, active: active));
 
+	/// <summary>A canvas's fade screens and exit panel, hidden, as the scripts' fades and way out read them.</summary>
+	public static GameObject Fades(Transform canvas, out Transform fade, out Transform black)
+	{
+		fade = Image("FadeScreen", canvas, false).transform;
+		black = Image("FadeScreen_black", canvas, false).transform;
+		var exit = Image("ExitPanel", canvas, false).gameObject;
+		Text("ExitMessage", exit.transform);
+		return exit;
+	}
+
 	/// <summary>A button wired to the handler the scene's script offers for it.</summary>
 	public static Button Button(string name, Transform parent, Action onClick, bool active = true)
 	{
@@ -66,14 +76,5 @@ public static class Build
 	{
 		var b = Button(name, parent, onClick, active);
 		return Add<Animator>(b.gameObject);
-	}
-
-	/// <summary>A tile with a blank one-unit sprite and a box collider.</summary>
-	public static GameObject Tile(string name, Transform parent, float x, float y, string tag = null)
-	{
-		var go = Obj(name, parent, x, y, tag);
-		Add<SpriteRenderer>(go, r => r.sprite = new Sprite());
-		Add<BoxCollider2D>(go);
-		return go;
 	}
 }

@@ -108,10 +108,7 @@ public static class LevelScenes
 		var sale = Build.Image("SellmentPanel", c, false).gameObject;
 		Build.Add<Animator>(sale);
 		Build.Text("SellmentText", sale.transform);
-		u.FadeScreen = Build.Image("FadeScreen", c, false).transform;
-		u.FadeScreen_black = Build.Image("FadeScreen_black", c, false).transform;
-		u.ExitPanel = Build.Image("ExitPanel", c, false).gameObject;
-		Build.Text("ExitMessage", u.ExitPanel.transform);
+		u.ExitPanel = Build.Fades(c, out u.FadeScreen, out u.FadeScreen_black);
 		Build.Obj("Point", null, 4.5f, -4f);
 		return c;
 	}

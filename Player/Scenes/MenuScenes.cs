@@ -12,10 +12,7 @@ public static class MenuScenes
 	{
 		Build.Camera();
 		var c = Build.Obj("Canvas").transform;
-		fade = Build.Image("FadeScreen", c, false).transform;
-		black = Build.Image("FadeScreen_black", c, false).transform;
-		exit = Build.Image("ExitPanel", c, false).gameObject;
-		Build.Text("ExitMessage", exit.transform);
+		exit = Build.Fades(c, out fade, out black);
 		return c;
 	}
 

@@ -10,8 +10,6 @@ public static class MultiPlayerScene
 	/// Animals, Foods, Cities and countries, 1000 notes).</summary>
 	public static readonly string[] Kinds = { "ﻪﻗﺮﻔﺘﻣ", "ﺀﺎﯿﺷﺍ", "ﺕﺎﻧﺍﻮﯿﺣ", "ﺎﻫ ﯽﮐﺍﺭﻮﺧ", "ﺎﻫﺭﻮﺸﮐ ﻭ ﺎﻫﺮﻬﺷ", "ﻪﺘﮑﻧ ﮏﯾ ﻭ ﺭﺍﺰﻫ" };
 
-	static Button Btn(string name, Transform parent, Action onClick, bool active = true) => Build.Button(name, parent, onClick, active);
-
 	/// <summary>The board and level screen, the host and join panels and the round's panel.</summary>
 	public static void MultiPlayer()
 	{
@@ -26,27 +24,27 @@ public static class MultiPlayerScene
 		var select = Build.Image("SelectionTypePanel", c).transform;
 		m.SelectionTypeAnimator = Build.Add<Animator>(select.gameObject, a => a.SetBool("In", true));
 		m.TypeSelectionMessage = Build.Text("TypeSelectionMessage", select);
-		m.StartServerBTN = Btn("StartServerBTN", select, m.StartServer);
-		m.StartClientBTN = Btn("StartClientBTN", select, m.StartClient);
+		m.StartServerBTN = Build.Button("StartServerBTN", select, m.StartServer);
+		m.StartClientBTN = Build.Button("StartClientBTN", select, m.StartClient);
 		m.ScanShowList = Build.Dropdown("ScanShowList", select);
 		m.ScanShowList.gameObject.SetActive(false);
-		m.ConnectToNetworkBTN = Btn("ConnectToNetworkBTN", select, m.connect, false);
+		m.ConnectToNetworkBTN = Build.Button("ConnectToNetworkBTN", select, m.connect, false);
 		m.SetNamePanel = Build.Image("SetNamePanel", select, false).gameObject;
 		m.InputName = Build.Input("InputName", m.SetNamePanel.transform, _ => m.InputNameChanged());
 		m.ShowInputNameTXT = Build.Text("ShowInputNameTXT", m.SetNamePanel.transform);
-		Btn("SetNameBTN", m.SetNamePanel.transform, m.SetName);
-		Btn("TestServerBTN", select, m.testSetver);
-		Btn("TestClientBTN", select, m.testclint);
+		Build.Button("SetNameBTN", m.SetNamePanel.transform, m.SetName);
+		Build.Button("TestServerBTN", select, m.testSetver);
+		Build.Button("TestClientBTN", select, m.testclint);
 
 		// The round's panel comes in once a name is set (SetName enables its animator).
 		var manage = Build.Image("MultiPlayerManagePanel", c).transform;
 		m.MultiPlayerManagePanelAnimator = Build.Add<Animator>(manage.gameObject, a => a.enabled = false);
 		m.MultiManageDimentionDD = Build.Dropdown("MultiManageDimentionDD", manage, "3x3", "4x4", "5x5");
 		m.MultiManageWordDD = Build.Dropdown("MultiManageWordDD", manage, Kinds);
-		m.MultiManageStartBTN = Btn("MultiManageStartBTN", manage, m.StartPlaying);
-		m.MultiStartPlayingBTN = Btn("MultiStartPlayingBTN", manage, m.StartPlaying);
-		m.StopBTN = Btn("StopBTN", manage, m.StopGame);
-		m.CloseMultiPanelBTN = Btn("CloseMultiPanelBTN", manage, m.CloseMultiManagerPanel);
+		m.MultiManageStartBTN = Build.Button("MultiManageStartBTN", manage, m.StartPlaying);
+		m.MultiStartPlayingBTN = Build.Button("MultiStartPlayingBTN", manage, m.StartPlaying);
+		m.StopBTN = Build.Button("StopBTN", manage, m.StopGame);
+		m.CloseMultiPanelBTN = Build.Button("CloseMultiPanelBTN", manage, m.CloseMultiManagerPanel);
 		m.MultiPlayerManagerDescriptionTXT = Build.Text("MultiPlayerManagerDescriptionTXT", manage);
 	}
 

@@ -7,16 +7,6 @@ using UnityEngine.UI;
 
 public static class PuzzleScenes
 {
-	/// <summary>A canvas's fade screens and exit panel, hidden, as PuzzleMainMenue and UiManager read them.</summary>
-	static GameObject Fades(Transform c, out Transform fade, out Transform black)
-	{
-		fade = Build.Image("FadeScreen", c, false).transform;
-		black = Build.Image("FadeScreen_black", c, false).transform;
-		var exit = Build.Image("ExitPanel", c, false).gameObject;
-		Build.Text("ExitMessage", exit.transform);
-		return exit;
-	}
-
 	/// <summary>The three modes (buttons that the intro shows) and the dictionary that stays for the puzzle.</summary>
 	public static void FirstPuzzleLoader()
 	{
@@ -24,7 +14,7 @@ public static class PuzzleScenes
 		var c = Build.Obj("Canvas").transform;
 		var m = Build.Add<PuzzleMainMenue>(Build.Obj("PuzzleMainMenue", c));
 		Build.Add<AudioSource>(m.gameObject);
-		m.ExitPanel = Fades(c, out m.FadeScreen, out m.FadeScreen_black);
+		m.ExitPanel = Build.Fades(c, out m.FadeScreen, out m.FadeScreen_black);
 		GameObject Mode(string name, Action onClick) => Build.Animated(name, c, onClick, false).gameObject;
 		m.Buttons_Animator = new[] { Mode("TowerBTN", m.LoadPuzzle_Tower), Mode("RainingBTN", m.LoadPuzzle_Raining), Mode("TutorialBTN", m.LoadPuzzle_Tutorial) };
 		Build.Button("StarBTN", c, m.GiveStarToGame);
@@ -96,7 +86,7 @@ public static class PuzzleScenes
 
 		var ui = Build.Add<UiManager>(Build.Obj("UiManager", c, tag: "UIManager"));
 		Build.Add<AudioSource>(ui.gameObject);
-		ui.ExitPanel = Fades(c, out ui.FadeScreen, out ui.FadeScreen_black);
+		ui.ExitPanel = Build.Fades(c, out ui.FadeScreen, out ui.FadeScreen_black);
 		ui.SoundIMG = Build.Image("SoundIMG", c, false);
 	}
 
