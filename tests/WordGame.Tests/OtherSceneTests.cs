@@ -84,9 +84,9 @@ public class OtherSceneTests
 		Assert.True(maker.Max[0] > 0);
 		Player.Click("PrefixFinder");
 		Engine.Run(5f);
-		Assert.All(maker.CandidWords.TakeWhile(w => w != null), w => Assert.Equal(3, w.Length));
-		Assert.True(maker.prefindex > 0);
 		var candid = maker.CandidWords.TakeWhile(w => w != null).ToList();
+		Assert.All(candid, w => Assert.Equal(3, w.Length));
+		Assert.True(maker.prefindex > 0);
 		Assert.Equal(candid, Written("WriteFinalPrefix").Take(candid.Count));
 	}
 
