@@ -975,7 +975,7 @@ public class PuzzleManager : MonoBehaviour
         {
             bool GuessedBefore = false;
             // Duplicates are found by a linear scan of the 50-slot list of accepted words in this
-            // round. Empty slots hold string.Empty.
+            // round. Empty slots hold null until the first Reply, and string.Empty after it.
             for (int i = 0; i < GuessedLastedWords.Length; i++)
             {
                 if (TypedWordBeforeCovert == GuessedLastedWords[i])
@@ -1064,7 +1064,7 @@ public class PuzzleManager : MonoBehaviour
                 // is stored.
                 for (int i = 0; i < GuessedLastedWords.Length; i++)
                 {
-                    if (GuessedLastedWords[i] == string.Empty)
+                    if (string.IsNullOrEmpty(GuessedLastedWords[i]))
                     {
                         GuessedLastedWords[i] = TypedWordBeforeCovert;
                         break;

@@ -42,14 +42,14 @@ public class PuzzleTests
     static bool White(GameObject t) => t.GetComponent<SpriteRenderer>().color == Color.white;
     static string Word(IEnumerable<GameObject> tiles) => string.Concat(tiles.Select(t => Abc[Array.IndexOf(Tags, t.tag)]));
 
-    /// <summary>A chain of n neighbouring tiles that spells a dictionary word.</summary>
-    static GameObject[] Find(int n)
+    /// <summary>A chain of n neighbouring tiles that spells a dictionary word, or the word given.</summary>
+    static GameObject[] Find(int n, string word = null)
     {
         var list = GameObject.Find("PuzzleWordList").GetComponent<PuzzleWordList>();
         var tiles = Tiles();
         IEnumerable<GameObject[]> Chains(GameObject[] c) => c.Length == n ? new[] { c } : tiles
             .Where(t => !c.Contains(t) && Vector3.Distance(t.transform.position, c[^1].transform.position) < 1f).SelectMany(t => Chains(c.Append(t).ToArray()));
-        return tiles.SelectMany(t => Chains(new[] { t })).First(c => list.IsWordExist(Word(c)));
+        return tiles.SelectMany(t => Chains(new[] { t })).First(c => word == null ? list.IsWordExist(Word(c)) : Word(c) == word);
     }
 
     static void Tap(float x, float y) => Player.Tap(new Vector3(x, y));
@@ -188,7 +188,10 @@ public class PuzzleTests
     {
         Open("Tower");
         Press("StartBTN", 3f);
-        Give(Find(2));
+        var chain = Find(2);
+        Give(chain);
+        Give(Find(2, Word(chain))); // the same word again, from other tiles, is refused
+        Assert.Equal("4", Text("CurrentRecordTXT"));
         Engine.Run(2f); // the given tiles hide 2 s later, even once Reply has put them back
         Press("PauseBTN");
         Assert.True(Shown("PausePanel"));
