@@ -197,8 +197,9 @@ public class AutoListMaker : MonoBehaviour
                         for (int j = Min[check]; j < Max[check]; j++)
                         {
                             // The three-letter word also matches itself, so it is moved into
-                            // Result and cleared along with its longer matches.
-                            if (AllWordList[j].Word1.StartsWith(AllWordList[i].Word1))
+                            // Result and cleared along with its longer matches; its copy in
+                            // CandidWords stays for the comparisons after that.
+                            if (AllWordList[j].Word1.StartsWith(CandidWords[candidIndex - 1]))
                             {
                                 Result[prefindex] = AllWordList[j].Word1;
                                 AllWordList[j].Word1 = string.Empty;

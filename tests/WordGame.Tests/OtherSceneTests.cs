@@ -87,7 +87,11 @@ public class OtherSceneTests
 		var candid = maker.CandidWords.TakeWhile(w => w != null).ToList();
 		Assert.All(candid, w => Assert.Equal(3, w.Length));
 		Assert.True(maker.prefindex > 0);
-		Assert.Equal(candid, Written("WriteFinalPrefix").Take(candid.Count));
+		var written = Written("WriteFinalPrefix");
+		Assert.Equal(candid, written.Take(candid.Count));
+		// Only words that start with a candidate are moved into Result, which leaves them out of the rest.
+		var words = MonsterContainer.Load("DataBase/CandidList").Monsters.Select(m => m.Word1).Where(w => !string.IsNullOrEmpty(w));
+		Assert.All(words.Except(written.Skip(candid.Count)), w => Assert.Contains(candid, c => w.StartsWith(c)));
 	}
 
 	[Fact]
