@@ -78,19 +78,17 @@ public class LoaderManager : MonoBehaviour {
 		}
 		else if(SeasonType=="Cities")
 		{
-			// Cities adds 460, so a raw 126 would give 586, not 126. This clamp fires only when
-			// the sum equals 126, which no positive stored value can reach.
 			levelnumber=460+PlayerPrefs.GetInt("Cities_Final_LevelNumber",1);
-			if (levelnumber==126)
+			if (levelnumber==586)
 			{
-				levelnumber=125;
+				levelnumber=585;
 			}
 		}
 		else if(SeasonType=="Objects")
 		{
 			levelnumber=220+PlayerPrefs.GetInt("Objects_Final_LevelNumber",1);
-			if (levelnumber==241){
-				levelnumber=240;
+			if (levelnumber==461){
+				levelnumber=460;
 			}
 		}
 		else if(SeasonType=="Foods")
@@ -103,8 +101,8 @@ public class LoaderManager : MonoBehaviour {
 		}
 		else if(SeasonType=="AllInOne"){
 			levelnumber=585+PlayerPrefs.GetInt("AllInOne_Final_LevelNumber",1);
-			if (levelnumber==716){
-				levelnumber=715;
+			if (levelnumber==1301){
+				levelnumber=1300;
 			}
 		}
 		// The counter starts at the category's current level. levelnumber is then reused as the

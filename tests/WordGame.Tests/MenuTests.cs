@@ -169,6 +169,16 @@ public class MenuTests
         Press("NextBTN", 0.1f);
         Press("StartBTN", 4f);
         Assert.Equal(2, PlayerPrefs.GetInt("Current_LevelID_Animals"));
+
+        // A saved level one past a season's end starts at that season's last level.
+        foreach (var (season, saved, opened) in new[] { ("Objects", 21, 21), ("Cities", 126, 125), ("AllInOne", 131, 131) })
+        {
+            Open("levelselection", "ButtonsFade", (season + "_Final_LevelNumber", saved));
+            PlayerPrefs.SetString("SeasonType", season);
+            Engine.Run(9f);
+            Press("StartBTN", 4f);
+            Assert.Equal(opened, PlayerPrefs.GetInt("Current_LevelID_" + season));
+        }
     }
 
     [Fact]
