@@ -1081,7 +1081,7 @@ public class Auto_LevelManager : MonoBehaviour
     /// <summary>
     /// Reveals one letter per call, in slot order, from the first unfinished word. Once a word is
     /// fully revealed it is marked found and the next call moves on. If the current word gets found
-    /// another way, the search restarts, but CurrentLetterCandidateIndex is not reset in that case.
+    /// another way, the search restarts from the first letter of the next unfinished word.
     /// </summary>
     public bool LetterHelp()
     {
@@ -1104,6 +1104,7 @@ public class Auto_LevelManager : MonoBehaviour
         if (TrueGuessedList[CurrentLetterCandidate] == 1)
         {
             CurrentLetterCandidate = -1;
+            CurrentLetterCandidateIndex = 0;
             for (int i = 0; i < TrueGuessedList.Length; i++)
             {
                 if (TrueGuessedList[i] == 0)

@@ -1541,9 +1541,9 @@ public class LevelManager : MonoBehaviour
 	}
 	/// <summary>
 	/// Reveals one letter per call. The target word and the letter position are kept between calls
-	/// in CurrentLetterCandidate and CurrentLetterCandidateIndex, and the target is chosen again if
-	/// that word gets marked in the meantime. When the last letter is shown, the word is marked and
-	/// the position goes back to 0.
+	/// in CurrentLetterCandidate and CurrentLetterCandidateIndex, and the target is chosen again, from
+	/// its first letter, if that word gets marked in the meantime. When the last letter is shown, the
+	/// word is marked and the position goes back to 0.
 	/// </summary>
 	public bool LetterHelp()
 	{
@@ -1566,6 +1566,7 @@ public class LevelManager : MonoBehaviour
 		if (TrueGuessedList[CurrentLetterCandidate] == 1)
 		{
 			CurrentLetterCandidate = -1;
+			CurrentLetterCandidateIndex = 0;
 			for (int i = 0; i < TrueGuessedList.Length; i++)
 			{
 				if (TrueGuessedList[i] == 0)
@@ -1578,8 +1579,6 @@ public class LevelManager : MonoBehaviour
 
 		if (CurrentLetterCandidate != -1)
 		{
-			// The position is not reset when a new target is picked after the old one was marked,
-			// so it goes on from where the last word left off.
 			UnderWordString = Words[CurrentLetterCandidate].Substring(CurrentLetterCandidateIndex, 1);
 			switch (CurrentLetterCandidate)
 			{

@@ -32,6 +32,8 @@ public class LevelTests
     static string Txt(string name) => GameObject.Find(name).GetComponent<Text>().text;
     static GameObject[] Tiles(bool live = true) => Engine.Objects.Where(g => g.layer == Prefabs.LetterLayer && g.activeInHierarchy
         && g.GetComponent<BoxCollider2D>().enabled == live).ToArray();
+    /// <summary>The words' slots, in word order.</summary>
+    static GameObject[] Slots() => Engine.Objects.Where(g => g.name == "UnderGuessedIMG(Clone)").Skip(1).ToArray();
 
     /// <summary>Each word's tiles, where a user sees them: the board holds the words' letters in order.</summary>
     static Vector3[][] Words()
@@ -59,7 +61,7 @@ public class LevelTests
         Assert.InRange(board.Length, 1, cells);
         Assert.Equal(cells == 4 ? 4 : Level.Words_Backup.Sum(w => w.Length), board.Length);
         Assert.Equal(board.Length, board.Distinct().Count());
-        var slots = Engine.Objects.Where(g => g.name == "UnderGuessedIMG(Clone)").Skip(1).ToArray();
+        var slots = Slots();
         Assert.Equal(Level.Words_Backup.Sum(w => w.Length), slots.Count(s => s.activeSelf));
         Assert.Equal(level.ToString(), Txt("LevelNumberTXT"));
 
@@ -198,6 +200,14 @@ public class LevelTests
         Assert.Equal(4, Tiles(false).Length);
         Press("HelpCloseBTN");
         Assert.False(Shown("HelpChoice"));
+
+        // Once the hinted word is dragged, the letter hint starts the next word at its first letter.
+        Open("Foods", 1, 1000);
+        Press("HelpBTN");
+        Press("LetterHelpBTN");
+        Player.Drag(Words()[0]);
+        Press("LetterHelpBTN");
+        Assert.Contains(Tiles(false), t => t.transform.position == Slots()[Level.Words_Backup[0].Length].transform.position);
     }
 
     // Each hint with too few coins (its price or less) opens the sale panel and shows nothing.
