@@ -187,14 +187,13 @@ public class AutoListMaker : MonoBehaviour
             // A zero in Min marks an unused slot, so a run starting at index 0 is skipped.
             if (Min[check] != 0)
             {
-                // Stops before Max, so the last word of each run is never examined.
-                for (int i = Min[check]; i < Max[check]; i++)
+                for (int i = Min[check]; i <= Max[check]; i++)
                 {
                     if (AllWordList[i].Word1 != null && AllWordList[i].Word1.Length == 3)
                     {
                         CandidWords[candidIndex] = AllWordList[i].Word1;
                         candidIndex++;
-                        for (int j = Min[check]; j < Max[check]; j++)
+                        for (int j = Min[check]; j <= Max[check]; j++)
                         {
                             // The three-letter word also matches itself, so it is moved into
                             // Result and cleared along with its longer matches; its copy in

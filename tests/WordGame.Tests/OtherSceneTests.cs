@@ -89,9 +89,10 @@ public class OtherSceneTests
 		Assert.True(maker.prefindex > 0);
 		var written = Written("WriteFinalPrefix");
 		Assert.Equal(candid, written.Take(candid.Count));
-		// Only words that start with a candidate are moved into Result, which leaves them out of the rest.
+		// Exactly the words that start with a candidate are moved into Result, which leaves them out of the rest.
 		var words = MonsterContainer.Load("DataBase/CandidList").Monsters.Select(m => m.Word1).Where(w => !string.IsNullOrEmpty(w));
 		Assert.All(words.Except(written.Skip(candid.Count)), w => Assert.Contains(candid, c => w.StartsWith(c)));
+		Assert.DoesNotContain(written.Skip(candid.Count), w => candid.Any(c => w.StartsWith(c)));
 	}
 
 	[Fact]
