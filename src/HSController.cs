@@ -52,7 +52,7 @@ public class HSController : MonoBehaviour
     int NotesComputedGem;
     int AllGemeComputed;
 
-    string secretKey = "mykey"; // Edit this value and make sure it's the same as the one stored on the server
+    string secretKey = Environment.GetEnvironmentVariable("WORDGAME_SCORE_KEY"); // The key stored on the server, set on the device and kept out of the code
     string addScoreURL = "http://scores.example/Dikte/RegisterNewUser.php";
     string highscore_Guess_URL = "http://scores.example/Dikte/Display.php";
     string highscore_Tower_URL = "http://scores.example/Dikte/DisplayTower.php";

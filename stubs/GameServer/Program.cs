@@ -6,7 +6,7 @@
 using System.Security.Cryptography;
 using System.Text;
 
-const string SecretKey = "mykey"; // HSController.secretKey
+string SecretKey = Environment.GetEnvironmentVariable("WORDGAME_SCORE_KEY") ?? ""; // HSController.secretKey
 var users = new List<User>();     // in order of registration
 var messages = new List<string>(); // Support's messages
 

@@ -9,7 +9,8 @@ using Xunit;
 
 // The GameServer stand-in (built beside the tests, as the project references it), started afresh
 // for each test. The game's addresses reach it through http_proxy, which HttpClient reads once per
-// process: it is set before any test runs, to a port picked then, where every start listens.
+// process: it is set before any test runs, to a port picked then, where every start listens; so is
+// the signing key that the stand-in and the game share.
 public sealed class GameServerFixture : IDisposable
 {
     static int port;
@@ -25,6 +26,7 @@ public sealed class GameServerFixture : IDisposable
         Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
         Environment.SetEnvironmentVariable("no_proxy", null);
         Environment.SetEnvironmentVariable("NO_PROXY", null);
+        Environment.SetEnvironmentVariable("WORDGAME_SCORE_KEY", Guid.NewGuid().ToString()); // the server's and the game's key
     }
 
     public void Start()
