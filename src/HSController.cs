@@ -164,6 +164,7 @@ public class HSController : MonoBehaviour
                 ShowedName.text = userName.faConvert();
                 break;
             default:
+                SNMessageTXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
                 print("خطا در اتصال به سایت، لطفا مجددا تلاش کنید");
                 break;
         }
@@ -178,7 +179,7 @@ public class HSController : MonoBehaviour
         WWW hs_get = new WWW(highscore_Guess_URL);
         yield return hs_get;
 
-        if (hs_get.error != null)
+        if (hs_get.error != null || !hs_get.text.Contains("NumBreak") || !hs_get.text.Contains("NameBreak"))
         {
             ShowScoreMessageTXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
             print("There was an error getting the high score: " + hs_get.error);
@@ -209,7 +210,7 @@ public class HSController : MonoBehaviour
         WWW hs_get = new WWW(highscore_Raining_URL);
         yield return hs_get;
 
-        if (hs_get.error != null)
+        if (hs_get.error != null || !hs_get.text.Contains("NumBreak") || !hs_get.text.Contains("NameBreak"))
         {
             ShowScoreMessage_Raining_TXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
             print("There was an error getting the high score: " + hs_get.error);
@@ -240,7 +241,7 @@ public class HSController : MonoBehaviour
         WWW hs_get = new WWW(highscore_Tower_URL);
         yield return hs_get;
 
-        if (hs_get.error != null)
+        if (hs_get.error != null || !hs_get.text.Contains("NumBreak") || !hs_get.text.Contains("NameBreak"))
         {
             ShowScoreMessage_Tower_TXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
             print("There was an error getting the high score: " + hs_get.error);
@@ -292,6 +293,7 @@ public class HSController : MonoBehaviour
                 ShowedName.text = userName.faConvert();
                 break;
             case "Error ":
+            default:
                 SNMessageTXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
                 break;
         }
@@ -318,6 +320,7 @@ public class HSController : MonoBehaviour
 
                 break;
             case "Error ":
+            default:
                 ShowScoreMessageTXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
 
                 break;
@@ -342,6 +345,7 @@ public class HSController : MonoBehaviour
 
                 break;
             case "Error ":
+            default:
                 ShowScoreMessage_Raining_TXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
 
                 break;
@@ -366,6 +370,7 @@ public class HSController : MonoBehaviour
 
                 break;
             case "Error ":
+            default:
                 ShowScoreMessage_Tower_TXT.text = "خطا در اتصال به سایت، لطفا مجددا تلاش کنید".faConvert();
 
                 break;
