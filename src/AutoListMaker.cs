@@ -176,6 +176,8 @@ public class AutoListMaker : MonoBehaviour
                 yield return new WaitForSeconds(.01f);
             }
         }
+        // The last run ends with the list.
+        Max[index] = AllWordList.Length - 1;
     }
 
 

@@ -82,6 +82,7 @@ public class OtherSceneTests
 		Player.Click("IndexFinder");
 		Engine.Run(2f);
 		Assert.True(maker.Max[0] > 0);
+		Assert.Equal(MonsterContainer.Load("DataBase/CandidList").Monsters.Length - 1, maker.Max.Max()); // the last run is closed too
 		Player.Click("PrefixFinder");
 		Engine.Run(5f);
 		var candid = maker.CandidWords.TakeWhile(w => w != null).ToList();
