@@ -118,7 +118,7 @@ public class AutoListMaker : MonoBehaviour
                         index++;                    
                     // index is never reset, so repeated runs keep appending to SavedList after
                     // earlier results.
-                    if (index > Rangenum)
+                    if (index > Rangenum || index == SavedList.Length)
                         break;
                 }
             }
@@ -139,7 +139,7 @@ public class AutoListMaker : MonoBehaviour
     }
     public void Unused()
     {
-        UnusedSTR = new string[500];
+        UnusedSTR = new string[AllWordList.Length];
         int UnusedIndex=0;
         for (int i = 0; i < AllWordList.Length; i++)
         {
