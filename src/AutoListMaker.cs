@@ -224,10 +224,9 @@ public class AutoListMaker : MonoBehaviour
                 if (CandidWords[i] != null)
                     outputFile.WriteLine(CandidWords[i]);
             }
-            // Words cleared as used are empty, not null, so they still print as blank lines.
             for (int i = 0; i < AllWordList.Length; i++)
             {//remaining
-                if (AllWordList[i].Word1 != null)
+                if (!string.IsNullOrEmpty(AllWordList[i].Word1))
                     outputFile.WriteLine(AllWordList[i].Word1);
             }
         }
