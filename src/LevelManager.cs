@@ -786,7 +786,8 @@ public class LevelManager : MonoBehaviour
 		// A 1 here tells WordHelp and LetterHelp to skip this word.
 		TrueGuessedList[CurrectWordID] = 1;
 		// Typing state is cleared here, before the settle call, but LetterGameObjects is kept,
-		// because the settle method still needs the pressed tiles.
+		// because the settle method still needs the pressed tiles; they are let go after it, so a
+		// drag that goes on spells its next word from an empty list.
 		CurrentKeyCollider = null;
 		guessedWord.text = string.Empty;
 		TypedWordBeforeCovert = string.Empty;
@@ -815,6 +816,7 @@ public class LevelManager : MonoBehaviour
 		{
 			SettleWordsOnButtom_6();
 		}
+		ReleaseKeys();
 		// wordCount falls by one per found word, so the level ends on the last one. Words revealed
 		// by the hints are only marked in TrueGuessedList and do not lower this count.
 		if (wordCount == 0)
@@ -1011,8 +1013,8 @@ public class LevelManager : MonoBehaviour
 	}
 	void ReleaseKeys()
 	{
-		// Ends a drag that did not finish a word. Every pressed tile gets its normal colour back
-		// and the drag state is cleared for the next press.
+		// Ends a drag, and lets go of a found word's tiles. Every pressed tile gets its normal
+		// colour back and the drag state is cleared for the next press or letter.
 		CurrentKeyCollider = null;
 		guessedWord.text = string.Empty;
 		TypedWordBeforeCovert = string.Empty;

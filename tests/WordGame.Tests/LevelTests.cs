@@ -119,6 +119,13 @@ public class LevelTests
         Assert.Equal("", Txt("CoinTXT"));
         Assert.Equal(300, PlayerPrefs.GetInt("AllCoin", 300));
         Assert.Equal(30, PlayerPrefs.GetInt("Foods_Final_LevelNumber"));
+
+        // One drag that goes on from a found word through a shorter one finds that one too.
+        Open("Foods", 51);
+        words = Words();
+        Player.Drag(words[0].Concat(words[1]).ToArray());
+        Assert.True(WinPanel.enabled);
+        Assert.All(Tiles(false), g => Assert.Equal(Color.white, g.GetComponent<SpriteRenderer>().color));
     }
 
     // On the furthest level the saved gems step 0 -> 3, 3 -> 2 (third gem hidden), 1 or 2 -> 1
