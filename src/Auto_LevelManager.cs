@@ -409,8 +409,8 @@ public class Auto_LevelManager : MonoBehaviour
     }
     /// <summary>
     /// Marks a word as found and moves the dragged tiles into that word's slots. The drag state is
-    /// reset here, but LetterGameObjects is left filled because the settle step below reads it. The
-    /// release later whitens and clears those entries.
+    /// reset here, but LetterGameObjects is left filled because the settle step below reads it. A
+    /// release after the settle whitens and clears those entries.
     /// </summary>
     void success(int CurrectWordID)
     {
@@ -464,6 +464,7 @@ public class Auto_LevelManager : MonoBehaviour
         {
             SettleWordsOnButtom_6();
         }
+        ReleaseKeys();
         // wordCount counts only words spelled by dragging. Hints mark words in TrueGuessedList but
         // do not decrease it.
         if (wordCount == 0)
@@ -571,8 +572,8 @@ public class Auto_LevelManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Ends a drag: clears the typed text and restores every selected tile to white. Tiles already
-    /// moved into slots get this too, but their colliders stay off.
+    /// Ends a drag, and lets go of a found word's tiles: clears the typed text and restores every
+    /// selected tile to white. Tiles already moved into slots get this too, but their colliders stay off.
     /// </summary>
     void ReleaseKeys()
     {
