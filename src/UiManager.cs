@@ -98,8 +98,8 @@ public class UiManager : MonoBehaviour
 
         allCoin = PlayerPrefs.GetInt("AllCoin", 300);
         // A hint needs strictly more coins than its price, so exactly 200 coins is not enough;
-        // below that the purchase panel opens.
-        if (allCoin > 200)
+        // below that the purchase panel opens, unless the poem is already paid for.
+        if (allCoin > 200 || !FirstPoemHelp)
         {
 
             // Charged only once per scene load; later opens of the same panel are free.

@@ -215,6 +215,16 @@ public class LevelTests
         Player.Drag(Words()[0]);
         Press("LetterHelpBTN");
         Assert.Contains(Tiles(false), t => t.transform.position == Slots()[Level.Words_Backup[0].Length].transform.position);
+
+        // The poem paid with the last coins above its price opens again for nothing.
+        Open("1000notes", 1, 300);
+        Press("HelpBTN");
+        Press("PoemHelpBTN");
+        Press("PoemCloseBTN");
+        Press("PoemHelpBTN");
+        Assert.True(Shown("PoemPanel"));
+        Assert.False(Shown("SellmentPanel"));
+        Assert.Equal(100, PlayerPrefs.GetInt("AllCoin"));
     }
 
     // Each hint with too few coins (its price or less) opens the sale panel and shows nothing.
