@@ -393,13 +393,14 @@ public class Auto_LevelManager : MonoBehaviour
     }
     /// <summary>
     /// Compares the raw typed string with each word. A found word is replaced by an empty string,
-    /// and the typed string is never empty here, so a found word cannot match again.
+    /// which is skipped, so a found word cannot match again, even when a tag with no letter left
+    /// the typed string empty.
     /// </summary>
     void CheckSuccess()
     {
         for (int i = 0; i < Words.Length; i++)
         {
-            if (TypedWordBeforeCovert == Words[i])
+            if (Words[i] != string.Empty && TypedWordBeforeCovert == Words[i])
             {
                 success(i);
                 break;
