@@ -755,13 +755,14 @@ public class LevelManager : MonoBehaviour
 	}
 	/// <summary>
 	/// A word counts only on an exact match with the raw typed string. Found words are blanked to
-	/// empty in success, so one typed string can never match the same word twice.
+	/// empty in success and skipped here, so no typed string, not even an empty one, matches the
+	/// same word twice.
 	/// </summary>
 	void CheckSuccess()
 	{
 		for (int i = 0; i < Words.Length; i++)
 		{
-			if (TypedWordBeforeCovert == Words[i])
+			if (Words[i] != string.Empty && TypedWordBeforeCovert == Words[i])
 			{
 				success(i);
 				break;
