@@ -47,7 +47,7 @@ public class AutoArrange : MonoBehaviour {
 
 	private int [] W_16_Neighboor_5 = {1, 2, 10, 6, 9};
 	private int [] W_16_Neighboor_6 = {1, 2, 3, 5, 7, 9, 10, 11};
-	private int [] W_16_Neighboor_7 = {2, 3, 4, 8, 10, 11, 12};
+	private int [] W_16_Neighboor_7 = {2, 3, 4, 6, 8, 10, 11, 12};
 	private int [] W_16_Neighboor_8 = {3, 4, 7, 11, 12};
 
 	private int [] W_16_Neighboor_9 = {5,6, 10, 13, 14};
