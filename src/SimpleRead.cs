@@ -25,29 +25,29 @@ public class SimpleRead : MonoBehaviour {
 		for (int i=0;i<mcont.Monsters.Length;i++){
 			if (mcont.Monsters[i].ID.ToString() == LevelName){
 				int Count=0;
-				// Only empty strings are skipped here; a null word is still copied and then
-				// dropped again in SetWords by its null check.
-				if (mcont.Monsters[i].Word1 != string.Empty){
+				// Empty and missing (null) words are both skipped, so Count is the number of words
+				// that SetWords copies.
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word1)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word1;
 					Count++;
 				}
-				if (mcont.Monsters[i].Word2 != string.Empty){
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word2)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word2;
 					Count++;
 				}
-				if (mcont.Monsters[i].Word3 != string.Empty){
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word3)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word3;
 					Count++;
 				}		
-				if (mcont.Monsters[i].Word4 != string.Empty){
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word4)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word4;
 					Count++;
 				}	
-				if (mcont.Monsters[i].Word5 != string.Empty){
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word5)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word5;
 					Count++;
 				}	
-				if (mcont.Monsters[i].Word6 != string.Empty){
+				if (!string.IsNullOrEmpty(mcont.Monsters[i].Word6)){
 					GotWordsOfDatabase[Count]=mcont.Monsters[i].Word6;
 					Count++;
 				}	
