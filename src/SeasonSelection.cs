@@ -12,7 +12,8 @@ public class SeasonSelection : MonoBehaviour {
     public Text AllLevelIDTXT,AllGemeTXT,AllCoinTXT;
     /// <summary>
     /// IsFirstBack is 0 until the first Escape press, then 1 until ExitShowMessage resets it after
-    /// 3 seconds; a second press inside that window leaves the scene.
+    /// 3 seconds; a second press inside that window leaves the scene and sets it to 2, so more presses
+    /// in that window start no second leave.
     /// </summary>
     int AnimalLevelID, FoodLevelID,ObjectLevelID, CityLevelID,AllInOneLevelID,NotesLevelID,AllLevelID, IsFirstBack = 0;
     int[] AnimalAllGem, FoodAllGem, ObjectAllGem, CityAllGem,AllInOneAllGem, NotesAllGem;
@@ -255,8 +256,9 @@ public class SeasonSelection : MonoBehaviour {
                 IsFirstBack = 1;
 
             }
-            else
+            else if (IsFirstBack == 1)
             {
+                IsFirstBack = 2;
                 ExitPanel.SetActive(false);
                 LevelCandidateName = "SingleUserSelection";
                 StartCoroutine("UnLoadButtonByAnimations");
