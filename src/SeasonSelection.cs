@@ -345,7 +345,7 @@ public class SeasonSelection : MonoBehaviour {
         {
             if (SoundState == "True")
             {
-                audioSource.clip = Clip_ButtonOut;
+                audioSource.clip = Clip_ButtonIn;
                 audioSource.Play();
             }
             Buttons_Animator[i].SetActive(true);
