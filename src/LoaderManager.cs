@@ -196,6 +196,7 @@ public class LoaderManager : MonoBehaviour {
 	}
 	
 	public void LoadLevel(){
+		StartBTN.interactable=false;
 		StartCoroutine("RotateCycles");
 	}
 	
