@@ -242,8 +242,9 @@ public class PuzzleWordList : MonoBehaviour {
     /// </summary>
     bool SearchWord(string InputStr,int LetterIndex)
     {
-        // A one-letter word gives -1 here and fails the array bounds check.
+        // A one-letter word gives -1 here; the list holds no word that short.
         int Lenght = InputStr.Length - 2;
+        if (Lenght < 0) { return false; }
         if (Lenght > 8) { Lenght = 8; }
         bool result = false;
         // Both bounds are inclusive; a slice whose max was never set stays 0 and the loop does not

@@ -93,8 +93,8 @@ public class PuzzleTests
         var list = GameObject.Find("PuzzleWordList").GetComponent<PuzzleWordList>();
         var words = PuzzleWordContainer.Load("DataBase/Puzzle").puzles.Select(w => w.Word1).ToList();
         Assert.All(words, w => Assert.True(list.IsWordExist(w), w));
-        // Every letter's every length slot, with a string that is not a word unless the dictionary has it.
-        foreach (var s in Abc.SelectMany(c => Enumerable.Range(2, 10).Select(n => new string(c, n))))
+        // Every letter alone and in every length slot, with a string that is not a word unless the dictionary has it.
+        foreach (var s in Abc.SelectMany(c => Enumerable.Range(1, 11).Select(n => new string(c, n))))
             Assert.Equal(words.Contains(s), list.IsWordExist(s));
     }
 
