@@ -720,7 +720,7 @@ public class PuzzleManager : MonoBehaviour
         // back to the plain pressed colour.
         if (WordIsHighlighted)
         {
-            for (int i = 1; i < LetterID; i++)
+            for (int i = 1; i <= LetterID; i++)
             {
                 LettersRenderer[i].color = PressedColor;
             }
