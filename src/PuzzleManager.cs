@@ -1512,6 +1512,7 @@ public class PuzzleManager : MonoBehaviour
             TypedWordBeforeCovert = string.Empty;
             CurrentKeyCollider = null;
             CurrentRecord = 0;
+            AllEarnedCoinLevel = 0;
             CurrentRecordTXT.text = string.Empty;
             guessedWord.text = string.Empty;
             TrueGuesedCount = 0;
