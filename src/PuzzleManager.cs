@@ -1077,9 +1077,9 @@ public class PuzzleManager : MonoBehaviour
 
                 LetterID = 0;
                 WordIsHighlighted = false;
-                // In tower mode the round ends once the total number of letters in accepted words
-                // passes 107.
-                if (TrueGuesedCount > 107 && LevelType == "Tower")
+                // In tower mode the round ends once the letters of accepted words have used all 99
+                // tiles of the board.
+                if (TrueGuesedCount >= 99 && LevelType == "Tower")
                 {
                     FinishLevel();
                 }
