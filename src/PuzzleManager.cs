@@ -479,10 +479,10 @@ public class PuzzleManager : MonoBehaviour
                         }
                     }
                 }
+                // The gap between drops shrinks by 0.07 seconds each drop, starting from 7
+                // seconds, and keeps while paused. Reply sets it back.
+                RainingTime -= 0.07f;
             }
-            // The gap between drops shrinks by 0.07 seconds each tick, starting from 7 seconds.
-            // Reply sets it back.
-            RainingTime -= 0.07f;
             yield return new WaitForSeconds(RainingTime);
 
         }
