@@ -79,8 +79,8 @@ public class PuzzleMainMenue : MonoBehaviour {
 	
 	void Update()
 	{
-		// The first Back press shows the exit panel; a second press within about three seconds
-		// animates the buttons out and leaves.
+		// The first Back press shows the exit panel; a second press while it shows (three seconds,
+		// then a two-second fade) animates the buttons out and leaves.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(IsFirstBack)
@@ -108,7 +108,7 @@ public class PuzzleMainMenue : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(3);
 		ExitPanel.GetComponent<UnityEngine.UI.Image>().CrossFadeAlpha(0f,2f,false);
-		
+		yield return new WaitForSeconds(2);
 		
 		ExitPanel.SetActive(false);
 		IsFirstBack = true;
