@@ -93,7 +93,8 @@ public class PuzzleMainMenue : MonoBehaviour {
 				
 				IsFirstBack = false;
 			}
-			else
+			// Only the second press finds the panel showing, so later presses start no more exits.
+			else if(ExitPanel.activeSelf)
 			{
 				ExitPanel.SetActive(false);
 				StartCoroutine("UnLoadButtonByAnimations");
