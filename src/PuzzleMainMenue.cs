@@ -33,6 +33,7 @@ public class PuzzleMainMenue : MonoBehaviour {
 	{
 		PlayerPrefs.SetString("ArrangmentLevelType", "Tower");
 		
+		StopCoroutine("FadinSceneOutCoroutine");
 		StartCoroutine("FadinSceneOutCoroutine");
 	}
 	
@@ -41,6 +42,7 @@ public class PuzzleMainMenue : MonoBehaviour {
 	{
 		PlayerPrefs.SetString("ArrangmentLevelType", "Raining");
 		
+		StopCoroutine("FadinSceneOutCoroutine");
 		StartCoroutine("FadinSceneOutCoroutine");
 	}
 	
@@ -48,6 +50,7 @@ public class PuzzleMainMenue : MonoBehaviour {
 	{
 		PlayerPrefs.SetString("ArrangmentLevelType", "Tutorial");
 		
+		StopCoroutine("FadinSceneOutCoroutine");
 		StartCoroutine("FadinSceneOutCoroutine");
 	}
 	
