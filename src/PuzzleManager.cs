@@ -1281,16 +1281,13 @@ public class PuzzleManager : MonoBehaviour
         }
         else
         {
-            // When a cut comes from a highlighted word, the kept tiles go back to the plain
-            // pressed colour.
-            if (WordIsHighlighted)
+            // The kept tiles go back to the plain pressed colour, in case a highlighted word
+            // tinted them (ManualStopCorutine has already cleared its flag).
+            for (int i = 1; i <= startIndex; i++)
             {
-                for (int i = 1; i <= startIndex; i++)
+                if (LettersRenderer[i] != null)
                 {
-                    if (LettersRenderer[i] != null)
-                    {
-                        LettersRenderer[i].color = PressedColor;
-                    }
+                    LettersRenderer[i].color = PressedColor;
                 }
             }
 
