@@ -481,10 +481,10 @@ public class Auto_LevelManager : MonoBehaviour
             }
             // Defaults apply when nothing is saved yet: 300 coins and level 1.
             allCoin = PlayerPrefs.GetInt("AllCoin", 300);
-            int ACLI = PlayerPrefs.GetInt("LevelNumber", 1);
+            int FinalLevel = PlayerPrefs.GetInt("LevelNumber", 1);
             // Coins are paid only when this level is the furthest one reached. Replaying an
             // earlier level shows the total without adding to it.
-            if (ACLI == CurrentLevelID)
+            if (FinalLevel == CurrentLevelID)
             {
                 // The reward rises by one coin every ten levels, starting at 20. Example: level 15
                 // gives 21 and level 180 gives 37. Levels above 180 add nothing but still advance
@@ -1044,7 +1044,7 @@ public class Auto_LevelManager : MonoBehaviour
     /// </summary>
     public bool WordHelp()
     {
-        int NotFindedLetterID = -1;
+        int NotFindedWordID = -1;
         string CurrentWord = string.Empty;
         // Replaced in every branch of the switch that follows, so this size is never used.
         Transform[] CurrentUnderGuessedPlace = new Transform[5];
@@ -1052,14 +1052,14 @@ public class Auto_LevelManager : MonoBehaviour
         {
             if (TrueGuessedList[i] == 0)
             {
-                NotFindedLetterID = i;
+                NotFindedWordID = i;
                 break;
             }
         }
-        if (NotFindedLetterID != -1)
+        if (NotFindedWordID != -1)
         {
-            CurrentWord = Words[NotFindedLetterID];
-            switch (NotFindedLetterID)
+            CurrentWord = Words[NotFindedWordID];
+            switch (NotFindedWordID)
             {
                 case 0: CurrentUnderGuessedPlace = UnderGuessedPlace_1; break;
                 case 1: CurrentUnderGuessedPlace = UnderGuessedPlace_2; break;
@@ -1073,7 +1073,7 @@ public class Auto_LevelManager : MonoBehaviour
             for (int i = 0; i < CurrentUnderGuessedPlace.Length; i++)
             {
                 LoadLetter(CurrentWord[i].ToString(), CurrentUnderGuessedPlace[i]);
-                TrueGuessedList[NotFindedLetterID] = 1;
+                TrueGuessedList[NotFindedWordID] = 1;
             }
             return true;
         }
@@ -1157,232 +1157,232 @@ public class Auto_LevelManager : MonoBehaviour
         {
             case "آ":
                 GameObject tempOBJ;
-                GameObject tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/A");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                GameObject myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/A");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ا":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/a 1");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/a 1");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
 
             case "ب":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/b");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/b");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "پ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/p");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/p");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ت":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/t");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/t");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ث":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/c 3point");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/c 3point");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case "ج":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/j");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/j");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ح":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/h");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/h");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "خ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/kh");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/kh");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "چ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ch");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ch");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
 
             case "د":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/d");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/d");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ذ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zal");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zal");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "س":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sin");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sin");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
 
             case "ش":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sh");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sh");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ع":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ein");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ein");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "غ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ghein");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ghein");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ف":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/f");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/f");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ص":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sad");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/sad");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ض":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zad");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zad");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ک":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/kaf");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/kaf");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "گ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/gaf");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/gaf");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ه":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ha");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ha");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ی":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ya");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ya");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "م":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/m");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/m");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
 
             case "ن":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/n");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/n");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
 
             case "و":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/vav");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/vav");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case "ل":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/lam");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/lam");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
 
             case "ز":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/z r");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/z r");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case "ژ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zh");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/zh");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
 
             case "ط":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ta");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ta");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case "ظ":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/za");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/za");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case "ر":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/r");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/r");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 break;
             case "ق":
-                tempOBJ2 = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ghaf");
-                tempOBJ = (GameObject)Instantiate(tempOBJ2, UnderLetterTransform.position, UnderLetterTransform.rotation);
+                myPrefab = (GameObject)Resources.Load("Prefabs/Alphabet/Season_1/ghaf");
+                tempOBJ = (GameObject)Instantiate(myPrefab, UnderLetterTransform.position, UnderLetterTransform.rotation);
                 tempOBJ.GetComponent<BoxCollider2D>().enabled = false;
                 tempOBJ.transform.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;

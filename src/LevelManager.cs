@@ -171,10 +171,10 @@ public class LevelManager : MonoBehaviour
 	public void M_LevelInitializeAndStart(string[] M_Words, int LevelDimention)
 	{
 
-		Collider2D[] crunchers = Physics2D.OverlapCircleAll(new Vector2(0f, 0f), 100f);
-		foreach (Collider2D thisCruncher in crunchers)
+		Collider2D[] collidersInCircle = Physics2D.OverlapCircleAll(new Vector2(0f, 0f), 100f);
+		foreach (Collider2D thisCollider in collidersInCircle)
 		{
-			Destroy(thisCruncher.gameObject);
+			Destroy(thisCollider.gameObject);
 		}
 		if (UnderGuessedPlace_1 != null)
 		{
