@@ -24,7 +24,7 @@ public class AutoListMaker : MonoBehaviour
 
     private void Start()
     {
-        AllWordList = AllWordList = MonsterContainer.Load("DataBase/CandidList").Monsters;
+        AllWordList = MonsterContainer.Load("DataBase/CandidList").Monsters;
         SavedList = new string[600];
     }
 

@@ -160,7 +160,7 @@ public class PuzzleManager : MonoBehaviour
 
         // Link cylinders are pooled: slot k joins selected tiles k and k + 1. There are 99 slots,
         // one per possible tile.
-        for (int i = 0; i < 99; i++)
+        for (int i = 0; i < AllCylinders.Length; i++)
         {
             AllCylinders[i] = Instantiate(cylinder, transform.forward, transform.rotation) as GameObject;
             AllCylinders[i].transform.parent = RootCylinder.transform;
@@ -605,9 +605,8 @@ public class PuzzleManager : MonoBehaviour
     int GetBorderIndex(float XPosition)
     {
         int tempInt = 0;
-        float P = XPosition / WithLenght;
         // A cast to int truncates, so any x inside a column maps to that column's index.
-        tempInt = (int)P;
+        tempInt = (int)(XPosition / WithLenght);
         return tempInt;
     }
 

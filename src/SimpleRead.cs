@@ -64,8 +64,7 @@ public class SimpleRead : MonoBehaviour {
 	/// </summary>
 	void SetWords(string poem, string point,int count){
 		
-		string[] temp= new string[count];
-		levelManager.Words = temp;
+		levelManager.Words = new string[count];
 		int TempCount =0;
 		for (int i=0;i<GotWordsOfDatabase.Length;i++){
 			if (GotWordsOfDatabase[i] != null){

@@ -36,7 +36,7 @@ public class WordList : MonoBehaviour {
 			AllObjectsWords = MonsterContainer.Load("DataBase/Objects").Monsters;
 
             // Keeps the screen awake for the whole session, since this object is never destroyed.
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 		
 		else{
@@ -147,7 +147,7 @@ public class WordList : MonoBehaviour {
 		int Wich;
 		// The result array holds at most six words and is a field, because IsNotDupplicated reads
 		// it while it is being filled.
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		// Loops until the picked lengths add up to exactly dimention; a pass that finds nothing
 		// adds no word and the loop simply draws again.
@@ -252,7 +252,7 @@ public class WordList : MonoBehaviour {
 		int index=0;
 		int Kind;
 		int Wich;
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		while (TotalLeter < dimention){
 			
@@ -344,7 +344,7 @@ public class WordList : MonoBehaviour {
 		int index=0;
 		int Kind;
 		int Wich;
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		while (TotalLeter < dimention){
 			
@@ -434,7 +434,7 @@ public class WordList : MonoBehaviour {
 		int index=0;
 		int Kind;
 		int Wich;
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		while (TotalLeter < dimention){
 			
@@ -525,7 +525,7 @@ public class WordList : MonoBehaviour {
 		int index=0;
 		int Kind;
 		int Wich;
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		while (TotalLeter < dimention){
 			
@@ -617,7 +617,7 @@ public class WordList : MonoBehaviour {
 		int index=0;
 		int Kind;
 		int Wich;
-		TempStringResult=TempStringResult = new string[6];
+		TempStringResult = new string[6];
 		
 		while (TotalLeter < dimention){
 			
