@@ -210,7 +210,7 @@ public class MainMenu : MonoBehaviour
 	
 	/// <summary>
 	/// Every button except index is animated out, 0.2 s each, and then the chosen one is hidden.
-	/// The index must be within ButtonsAnimator, or line 630 throws.
+	/// The index must be within ButtonsAnimator, or enabling the chosen one throws.
 	/// </summary>
 	IEnumerator LoadLevelAfterAnimation(string levelname,int index){
 		for (int i=0; i<ButtonsAnimator.Length; i++) {
